@@ -590,7 +590,7 @@ void Awake(){
         }
 
 
-        int[] statiRallyUnlocked = PlayerPrefsX.GetIntArray("timeTrialRallyUnlocked");
+        int[] statiRallyUnlocked = PlayerPrefsX.GetIntArray("timeTrialRallyUnlocked", 0, 15);
         statiRallyResultInt = 0;
         for (int i = 0; i < statiRallyUnlocked.Length; i++)
         {

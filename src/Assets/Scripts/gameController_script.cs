@@ -1203,7 +1203,7 @@ public class gameController_script : MonoBehaviour
                 controllerGara.controllerGara_fine();
                 tipoVittoria = controllerGara.valoreVittoria;
 
-                temp_stelline = PlayerPrefsX.GetIntArray("levelsStars");
+                temp_stelline = PlayerPrefsX.GetIntArray("levelsStars", 0, 100);
                 stellePrecedenti = temp_stelline[indiceGara];
 
                 if (tipoVittoria == 0)
@@ -1280,7 +1280,7 @@ public class gameController_script : MonoBehaviour
             {
                 tipoVittoria = controllerPartenza.risultatoPartenza(levelsTimersStore[indiceGara]);
 
-                temp_stelline = PlayerPrefsX.GetIntArray("levelsStars");
+                temp_stelline = PlayerPrefsX.GetIntArray("levelsStars", 0, 100);
                 stellePrecedenti = temp_stelline[indiceGara];
 
                 if (tipoVittoria == 0)
@@ -1531,7 +1531,7 @@ public class gameController_script : MonoBehaviour
 
         //calcolo dei coins guadagnati sommati nel tempo ------------------------------
 
-        numeroStelle = PlayerPrefsX.GetIntArray("levelsStars");
+        numeroStelle = PlayerPrefsX.GetIntArray("levelsStars", 0, 100);
 
         if (falseStartPublic == false || tipoGara == 0) //non c'è stata falsa partenza
         {

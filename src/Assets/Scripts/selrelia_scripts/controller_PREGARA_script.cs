@@ -1102,11 +1102,11 @@ public class controller_PREGARA_script : MonoBehaviour {
 
 
         // riempio i campi della tabella
-        levelsTimers = PlayerPrefsX.GetFloatArray("levelsTimers");
-        levelsTimersStore = PlayerPrefsX.GetFloatArray("levelsTimersStore");
+        levelsTimers = PlayerPrefsX.GetFloatArray("levelsTimers", 0f, 100);
+        levelsTimersStore = PlayerPrefsX.GetFloatArray("levelsTimersStore", 0f, 100);
         levelsTimerCache = EncryptedPlayerPrefs.GetFloat("levelsTimerCache", 0f);
 
-        bestTimes = PlayerPrefsX.GetFloatArray("levelsTimers");
+        bestTimes = PlayerPrefsX.GetFloatArray("levelsTimers", 0f, 100);
         bestTime = bestTimes[garaCurrentIndex];
 
         if (bestTime != 0)
@@ -1122,7 +1122,7 @@ public class controller_PREGARA_script : MonoBehaviour {
         }
 
         // le stelle colorate
-        allStars = PlayerPrefsX.GetIntArray("levelsStars");
+        allStars = PlayerPrefsX.GetIntArray("levelsStars", 0, 100);
         stars = allStars[garaCurrentIndex];
 
         if (stars == 0)
@@ -1377,7 +1377,7 @@ public class controller_PREGARA_script : MonoBehaviour {
 
         // calcolo i coins guadagnati
 
-        levelsTimers = PlayerPrefsX.GetFloatArray("levelsTimers");
+        levelsTimers = PlayerPrefsX.GetFloatArray("levelsTimers", 0f, 100);
         // mi dico quale coppa e quale piazzamento e' avvenuto
         int[] coppePossedute = PlayerPrefsX.GetIntArray("coppeArray", 0, 21);
 
