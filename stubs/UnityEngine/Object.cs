@@ -51,6 +51,14 @@ namespace UnityEngine
             return clone.GetComponent(original.GetType()) as T;
         }
 
+        /// <summary>The scene's objects (GameObjects) or components of that type, inactive ones too when asked.</summary>
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+        {
+            var objects = PlayerLoop.SceneObjects().Where(g => includeInactive || g.activeInHierarchy);
+            if (typeof(T) == typeof(GameObject)) return objects.Cast<T>().ToArray();
+            return objects.SelectMany(g => g.components.OfType<T>()).ToArray();
+        }
+
         public static T Instantiate<T>(T original) where T : Object
         {
             return Instantiate(original, Vector3.zero, Quaternion.identity);
@@ -225,6 +233,7 @@ namespace UnityEngine
 
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
         public int childCount { get { return children.Count; } }
+        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform newParent)
         {

@@ -12,11 +12,6 @@ public class timer_script : MonoBehaviour
     private float seconds;
     private float fraction;
 
-    void Awake()
-    {
-        timerLabel = GetComponent<Text>();
-    }
-
     void Update()
     {
         if (startTimer)
