@@ -1264,7 +1264,7 @@ public class gameController_script : MonoBehaviour
                 timer_text.text = string.Format("{0:0}:{1:00}:{2:000}", minutes, seconds, fraction);
 
                 //se il timer è lo 0 (quindi è la prima volta che gioca la parziale) oppure se il valore del timer è inferiore a quello già salvato .
-                if (timerPartenzaPrec < 0 || (timerPartenzaPrec >= 0 && levelsTimersStore[indiceGara] < timerPartenzaPrec))
+                if (timerPartenzaPrec == 0 || (timerPartenzaPrec >= 0 && levelsTimersStore[indiceGara] < timerPartenzaPrec))
                 {
                     levelsTimers[indiceGara] = levelsTimersStore[indiceGara];
 
@@ -1444,7 +1444,7 @@ public class gameController_script : MonoBehaviour
             seconds = Mathf.Floor(timerPartenzaPrec % 60);
             fraction = Mathf.Floor(timerPartenzaPrec * 1000 % 1000);
 
-            if (timerPartenzaPrec < 0)
+            if (timerPartenzaPrec == 0)
             {
                 recordPrecedente_text.text = "-:--:---";
             }
