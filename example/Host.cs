@@ -24,6 +24,7 @@ namespace RallyHost
         {
             this.output = output;
             Debug.output = line => output.WriteLine("log: " + line);
+            Debug.exceptionOutput = Error;
             Scenes.RegisterAll();
         }
 
@@ -44,7 +45,21 @@ namespace RallyHost
             PlayerLoop.Frame(FrameSeconds);
         }
 
-        void Loaded(string scene) { output.WriteLine("scene: " + scene); }
+        bool sceneLoaded;
+
+        void Loaded(string scene)
+        {
+            output.WriteLine("scene: " + scene);
+            sceneLoaded = true;
+        }
+
+        /// <summary>One frame; when the game loaded a scene in it, one more so that the new scene has started.</summary>
+        void Frame()
+        {
+            sceneLoaded = false;
+            PlayerLoop.Frame(FrameSeconds);
+            if (sceneLoaded) PlayerLoop.Frame(FrameSeconds);
+        }
 
         public void Execute(string line)
         {
@@ -70,9 +85,14 @@ namespace RallyHost
             catch (Exception e)
             {
                 while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-                output.WriteLine("error: " + e.Message);
-                if (Environment.GetEnvironmentVariable("HOST_TRACE") != null) output.WriteLine(e.InnerException ?? e);
+                Error(e);
             }
+        }
+
+        void Error(Exception e)
+        {
+            output.WriteLine("error: " + e.Message);
+            if (Environment.GetEnvironmentVariable("HOST_TRACE") != null) output.WriteLine(e.InnerException ?? e);
         }
 
         void Frames(string args)
@@ -90,7 +110,7 @@ namespace RallyHost
             if (target == null) { output.WriteLine("no active object " + name); return; }
             var player = GameObject.FindGameObjectWithTag("Player");
             target.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
-            PlayerLoop.Frame(FrameSeconds);
+            Frame();
         }
 
         void Select(string name)
@@ -124,7 +144,7 @@ namespace RallyHost
             var arguments = method.GetParameters().Select((p, i) => Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
             var result = method.Invoke(script, arguments);
             if (method.ReturnType != typeof(void)) output.WriteLine("= " + result);
-            PlayerLoop.Frame(FrameSeconds);
+            Frame();
         }
 
         /// <summary>Active objects whose name holds the filter, with their text, sprite, colour or button state.</summary>

@@ -10,16 +10,16 @@ using Xunit;
 
 namespace Rally.Tests
 {
-    /// <summary>The host with its output kept, on a new profile, started on a scene.</summary>
+    /// <summary>The host with its output kept, started on the main menu with a new profile.</summary>
     public class Game
     {
         readonly StringWriter output = new StringWriter();
         public readonly Host host;
 
-        public Game(string scene = "main_menu")
+        public Game()
         {
             host = new Host(output);
-            host.Start(scene);
+            host.Start("main_menu");
         }
 
         /// <summary>Runs the commands and gives what they printed.</summary>

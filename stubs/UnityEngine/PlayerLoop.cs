@@ -155,8 +155,9 @@ namespace UnityEngine
         {
             var m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (m == null) return;
+            // as in Unity, a script's exception is logged and the other scripts go on
             try { m.Invoke(b, null); }
-            catch (TargetInvocationException e) { throw new ScriptException(b, message, e.InnerException); }
+            catch (TargetInvocationException e) { Debug.LogException(new ScriptException(b, message, e.InnerException)); }
         }
 
         internal sealed class Routine
@@ -186,7 +187,7 @@ namespace UnityEngine
                 {
                     bool more;
                     try { more = stack.Peek().MoveNext(); }
-                    catch (Exception e) { owner.routines.Remove(this); throw new ScriptException(owner, "coroutine", e); }
+                    catch (Exception e) { owner.routines.Remove(this); Debug.LogException(new ScriptException(owner, "coroutine", e)); return; }
                     if (!more) { stack.Pop(); continue; }
                     waitingFor = stack.Peek().Current;
                     if (waitingFor is IEnumerator nested) { stack.Push(nested); continue; }

@@ -95,7 +95,10 @@ namespace UnityEngine
     {
         /// <summary>Where Log lines go; the console unless the host says otherwise.</summary>
         public static Action<string> output = Console.WriteLine;
+        /// <summary>Where exceptions go; standard error unless the host says otherwise.</summary>
+        public static Action<Exception> exceptionOutput = e => Console.Error.WriteLine(e);
         public static void Log(object message) { output(message == null ? "Null" : message.ToString()); }
+        public static void LogException(Exception exception) { exceptionOutput(exception); }
     }
 
     public static class QualitySettings
