@@ -79,16 +79,21 @@ namespace Rally.Tests
             Assert.Equal("15:01:250", g.Text("bestTimeText"));
             for (int i = 0; i < 5; i++) g.Run("controller_TimeTrialRally_cript.frecciaDestra_pressed");
             Assert.Equal("copertina_America", ActiveCover(g));
-            g.Run("controller_TimeTrialRally_cript.raceButton_pressed");
+            g.Run("controller_TimeTrialRally_cript.raceButton_pressed", "frames 1");
             Assert.Equal("[13, 21]", g.Pref("gareIndex"));
             Assert.Equal("6", g.Pref("livelloAutoDaVisualizzare"));
+            Assert.Equal("Canada", g.Text("raceWhereText"));
+            Assert.Equal("/9", g.Text("raceNumberTotaleDataText"));
+            Assert.Equal("800c", g.Text("piuCoins"));
 
+            EncryptedPlayerPrefs.SetInt("paginaAperta", 0);
             g.Run("load main_menu", "mainMenu_script.driveButton_pressed", "mainMenu_DRIVE_script.worldRallyButton_pressed");
             Assert.Equal("copertina_World", ActiveCover(g));
             Assert.False(g.Active("frecciaDestra"));
             Assert.Equal("33:20:000", g.Text("bestTimeText"));
-            g.Run("controller_TimeTrialRally_cript.raceButton_pressed");
+            g.Run("controller_TimeTrialRally_cript.raceButton_pressed", "frames 1");
             Assert.Equal("[4, 48]", g.Pref("gareIndex"));
+            Assert.Equal("/45", g.Text("raceNumberTotaleDataText"));
             Assert.Equal("0", g.Pref("livelloAutoDaVisualizzare"));
             var hours = PlayerPrefsX.GetIntArray("oraDelGiornoTimeTrial");
             var weather = PlayerPrefsX.GetIntArray("weatherTimeTrial");
@@ -412,6 +417,11 @@ namespace Rally.Tests
             Assert.Equal("1", g.Pref("pollo"));
             Assert.Equal("0", g.Pref("timeTrialGomme"));
             Assert.Equal("2", g.Pref("paginaAperta"));
+
+            // another rally from the list opens its own pre-race data
+            g.Run("controller_TimeTrialRally_cript.frecciaDestra_pressed", "controller_TimeTrialRally_cript.raceButton_pressed");
+            Assert.Equal("Greece", g.Text("raceWhereText"));
+            Assert.Equal("10", g.Pref("garaCurrentIndex"));
         }
     }
 }

@@ -6,6 +6,7 @@ public class controller_TimeTrialRally_cript : MonoBehaviour {
     // script ed editor
     public mainMenu_script MM_script;
     public mainMenu_controller_script MMC_script;
+    public controller_PREGARA_script c_PREGARA_script;
     public GameObject frecciaDestra;
     public GameObject frecciaSinistra;
     public GameObject[] copertineStati;         //15 rally singoli, nell'ordine di timeTrialRallyWhere
@@ -153,9 +154,10 @@ public class controller_TimeTrialRally_cript : MonoBehaviour {
 
         EncryptedPlayerPrefs.SetInt("paginaAperta", 3);
 
-        // apro il pregara
+        // apro il pregara con i dati del rally scelto
         gameObject.SetActive(false);
         MM_script.preGara_list.SetActive(true);
+        c_PREGARA_script.fillFields();
         MMC_script.paginaVisualizzata = 5;
         MMC_script.spostoCamera = true;
     }
