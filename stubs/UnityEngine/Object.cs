@@ -59,10 +59,6 @@ namespace UnityEngine
             return objects.SelectMany(g => g.components.OfType<T>()).ToArray();
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, Vector3.zero, Quaternion.identity);
-        }
     }
 
     public class Sprite : Object
@@ -214,7 +210,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
     }
 
     public class Transform : Component
@@ -232,8 +227,6 @@ namespace UnityEngine
         }
 
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform newParent)
         {
@@ -281,7 +274,6 @@ namespace UnityEngine
             return new Coroutine();
         }
 
-        public void StopAllCoroutines() { routines.Clear(); }
     }
 
     public sealed class Coroutine { }
@@ -311,8 +303,8 @@ namespace UnityEngine
     {
         public float pitch = 1f;
         public float volume = 1f;
-        public int timesPlayed;
-        public void Play() { timesPlayed++; }
+        /// <summary>No sound device here.</summary>
+        public void Play() { }
     }
 
     public class ParticleSystem : Component

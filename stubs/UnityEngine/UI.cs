@@ -19,10 +19,9 @@ namespace UnityEngine.UI
     public abstract class Graphic : EventSystems.UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
-        /// <summary>The alpha the last CrossFadeAlpha is fading to.</summary>
-        public float targetAlpha = 1f;
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
-        public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { targetAlpha = alpha; }
+        /// <summary>A fade is drawing only: nothing to do here.</summary>
+        public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
     }
 
     public abstract class MaskableGraphic : Graphic { }
