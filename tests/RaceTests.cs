@@ -353,6 +353,11 @@ namespace Rally.Tests
             Assert.Equal((coinsBefore + 1000).ToString(), preRace.coinsTotaliFinali_text.text);
             Assert.Equal(coinsBefore + 1000, EncryptedPlayerPrefs.GetInt("caid"));
             Assert.Equal(3, PlayerPrefsX.GetIntArray("coppeArray")[0]);
+            Assert.True(g.Active("coppa1"));
+            Assert.False(g.Active("coppa2"));
+            g.Run("controller_PREGARA_script.raddoppioCoins");
+            Assert.Equal(coinsBefore + 1500, EncryptedPlayerPrefs.GetInt("caid"));
+            Assert.Equal("1500", preRace.coinsGuadagnati_text.text);
 
             g.Run("controller_PREGARA_script.chiudiPannelloRisultatoFinale", "frames 50 0.1");
             Assert.True(g.Active("pannelloFinale"));
