@@ -156,9 +156,8 @@ namespace Rally.Tests
         [Fact]
         public void Car_setup_saves_marks_and_applies_then_exit_restores_the_settings_read_on_entry()
         {
-            var g = new Game();
-            g.Run("mainMenu_DRIVE_script.rallyStatiButton_pressed", "controller_TimeTrialRally_cript.raceButton_pressed", "frames 1",
-                "controller_PREGARA_script.carSetupButton_pressed");
+            var g = PreRace(0);
+            g.Run("controller_PREGARA_script.carSetupButton_pressed");
             Assert.True(g.Active("preGara_carSetup"));
             var setup = g.Script<mainMenu_CARSETUP_script>();
             var wheels = GameObject.FindGameObjectWithTag("Player").GetComponentsInChildren<RCC_WheelCollider>();
@@ -194,9 +193,8 @@ namespace Rally.Tests
         [Fact]
         public void Car_setup_info_pages_follow_the_current_page()
         {
-            var g = new Game();
-            g.Run("mainMenu_DRIVE_script.rallyStatiButton_pressed", "controller_TimeTrialRally_cript.raceButton_pressed", "frames 1",
-                "controller_PREGARA_script.carSetupButton_pressed", "frames 1");
+            var g = PreRace(0);
+            g.Run("controller_PREGARA_script.carSetupButton_pressed", "frames 1");
             Assert.True(g.Active("paginaGomme"));
             g.Run("mainMenu_CARSETUP_script.infoButton_pressed");
             Assert.True(g.Active("carInfo1"));
