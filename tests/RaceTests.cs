@@ -206,7 +206,7 @@ namespace Rally.Tests
             Assert.Equal("900", g.Text("coinsGuadagnati_text"));
             Assert.False(g.Active("pulsanteRaddoppiaCoins"));
 
-            Assert.Contains("scene: main_menu", g.Run("gameController_script.returnToMainMenu", "frames 1"));
+            Assert.Contains("scene: main_menu", g.Run("gameController_script.returnToMainMenu"));
             Assert.True(g.Active("preGara_list"));
             Assert.Equal("2", g.Text("raceNumberDataText"));
             Assert.True(g.Active("pannelloClassifica"));
@@ -259,7 +259,7 @@ namespace Rally.Tests
             Assert.Equal(0f, Timer(g));
 
             g.Run("gameController_script.openPannelloUscita");
-            Assert.Contains("scene: main_menu", g.Run("gameController_script.retireReturnToMainMenu", "frames 1"));
+            Assert.Contains("scene: main_menu", g.Run("gameController_script.retireReturnToMainMenu"));
             Assert.Equal(1f, Time.timeScale);
             Assert.Equal("1", g.Pref("pollo"));
             Assert.Equal("3", g.Pref("paginaAperta"));
@@ -338,7 +338,7 @@ namespace Rally.Tests
                 Assert.Equal(stage > 1, g.Active("pannelloClassifica"));
                 RaceFromPreRace(g);
                 DriveToFinish(g, seconds);
-                Assert.Contains("scene: main_menu", g.Run("gameController_script.returnToMainMenu", "frames 1"));
+                Assert.Contains("scene: main_menu", g.Run("gameController_script.returnToMainMenu"));
                 preRace = g.Script<controller_PREGARA_script>();
             }
             var coinsBefore = EncryptedPlayerPrefs.GetInt("caid");
