@@ -68,15 +68,16 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            var live = SceneObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             // Start also reaches the scripts enabled while this phase runs, before any Update of the frame.
-            List<MonoBehaviour> waiting;
-            while ((waiting = live.Where(b => !b.started && b.awoken && b.isActiveAndEnabled && !b.destroyed).ToList()).Count > 0)
+            List<MonoBehaviour> live;
+            bool startedAny;
+            do
             {
-                foreach (var b in waiting)
-                    if (!b.started && b.isActiveAndEnabled && !b.destroyed) { b.started = true; Call(b, "Start"); }
+                startedAny = false;
                 live = SceneObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-            }
+                foreach (var b in live)
+                    if (!b.started && b.awoken && b.isActiveAndEnabled && !b.destroyed) { b.started = true; startedAny = true; Call(b, "Start"); }
+            } while (startedAny);
             foreach (var b in live)
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "Update");
             foreach (var b in live)
