@@ -277,8 +277,12 @@ namespace Rally.Tests
             Assert.Equal(2000f, car.engineTorque);
             Assert.False(smoke.emission.enabled);
             g.Run("gameController_script.damage 0.6");
-            Assert.Equal(2000f - 0.55f, car.engineTorque, 3);
+            Assert.Equal(2000f * 0.55f, car.engineTorque, 1);
             Assert.True(smoke.emission.enabled);
+            g.Run("gameController_script.damage 0.2");
+            Assert.Equal(1100f * 0.45f, car.engineTorque, 1);
+            g.Run("gameController_script.damage 0.2");
+            Assert.Equal(480f, car.engineTorque);
             Assert.False(g.Script<gameController_script>().garaFinita);
             g.Run("gameController_script.damage 0.8");
             Assert.True(g.Script<gameController_script>().garaFinita);

@@ -99,6 +99,7 @@
        risoluzione[1] = newRatioRes;
        PlayerPrefsX.SetIntArray ("risoluzione",risoluzione);
        Screen.SetResolution(risoluzione[0],risoluzione[1],true);
+       risText.text = risoluzione[0] + " x " + risoluzione[1];
    }
 
    public void piuResButton_pressed()
@@ -118,6 +119,7 @@
        risoluzione[1] = newRatioRes;
        PlayerPrefsX.SetIntArray ("risoluzione",risoluzione);
        Screen.SetResolution(risoluzione[0],risoluzione[1],true);
+       risText.text = risoluzione[0] + " x " + risoluzione[1];
    }
 
 

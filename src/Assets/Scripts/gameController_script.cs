@@ -1969,7 +1969,7 @@ public class gameController_script : MonoBehaviour
         if (damageTotale < 0.75f)
         {
             float torqueValue = carController.engineTorque;
-            torqueValue = torqueValue - damageTotale;
+            torqueValue = torqueValue * damageTotale;
 
             if (torqueValue < 480)
             {
