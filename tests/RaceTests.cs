@@ -331,12 +331,15 @@ namespace Rally.Tests
         }
 
         [Fact]
-        public void A_single_rally_championship_from_the_first_stage_to_the_cup()
+        public void A_single_rally_championship_from_the_first_stage_to_the_cup_even_on_the_last_stages()
         {
             var g = new Game();
-            g.Run("mainMenu_DRIVE_script.rallyStatiButton_pressed", "controller_TimeTrialRally_cript.raceButton_pressed", "frames 1");
+            EncryptedPlayerPrefs.SetInt("carSelId", 28);     // a pro car, as Norway asks
+            EncryptedPlayerPrefs.SetInt("livelloAutoCorrente", 4);
+            g.Run("mainMenu_DRIVE_script.rallyStatiButton_pressed", "controller_TimeTrialRally_cript.frecciaSinistra_pressed", "controller_TimeTrialRally_cript.raceButton_pressed", "frames 1");
+            Assert.Equal("Norway", g.Text("raceWhereText"));
             var preRace = g.Script<controller_PREGARA_script>();
-            foreach (var (stage, seconds) in new[] { (1, 70), (2, 90), (3, 75) })
+            foreach (var (stage, seconds) in new[] { (1, 60), (2, 62), (3, 61) })
             {
                 Assert.Equal(stage.ToString(), g.Text("raceNumberDataText"));
                 Assert.Equal(stage > 1, g.Active("pannelloClassifica"));
@@ -353,20 +356,20 @@ namespace Rally.Tests
             g.Run("controller_PREGARA_script.chiudiPannelloClassifica", "frames 100 0.1");
             Assert.True(g.Active("pannelloRisultatoFinale"));
             Assert.Equal("1", preRace.posizioneFinaleText.text);
-            Assert.Equal("1000", preRace.coinsGuadagnati_text.text);
-            Assert.Equal((coinsBefore + 1000).ToString(), preRace.coinsTotaliFinali_text.text);
-            Assert.Equal(coinsBefore + 1000, EncryptedPlayerPrefs.GetInt("caid"));
-            Assert.Equal(3, PlayerPrefsX.GetIntArray("coppeArray")[0]);
-            Assert.True(g.Active("coppa1"));
-            Assert.False(g.Active("coppa2"));
+            Assert.Equal("1600", preRace.coinsGuadagnati_text.text);
+            Assert.Equal((coinsBefore + 1600).ToString(), preRace.coinsTotaliFinali_text.text);
+            Assert.Equal(coinsBefore + 1600, EncryptedPlayerPrefs.GetInt("caid"));
+            Assert.Equal(3, PlayerPrefsX.GetIntArray("coppeArray")[14]);
+            Assert.True(g.Active("coppa15"));
+            Assert.False(g.Active("coppa1"));
             g.Run("controller_PREGARA_script.raddoppioCoins");
-            Assert.Equal(coinsBefore + 1500, EncryptedPlayerPrefs.GetInt("caid"));
-            Assert.Equal("1500", preRace.coinsGuadagnati_text.text);
+            Assert.Equal(coinsBefore + 2100, EncryptedPlayerPrefs.GetInt("caid"));
+            Assert.Equal("2100", preRace.coinsGuadagnati_text.text);
 
             g.Run("controller_PREGARA_script.chiudiPannelloRisultatoFinale", "frames 50 0.1");
             Assert.True(g.Active("pannelloFinale"));
             Assert.True(g.Active("stelleStati"));
-            Assert.Equal(1, PlayerPrefsX.GetIntArray("timeTrialRallyUnlocked")[0]);
+            Assert.Equal(1, PlayerPrefsX.GetIntArray("timeTrialRallyUnlocked")[14]);
             Assert.Equal("1/15", g.Text("statiRallyResult"));
             var earned = EncryptedPlayerPrefs.GetInt("playerExpAggiunta") + EncryptedPlayerPrefs.GetInt("playerExp");
             g.Run("frames 200 0.1");

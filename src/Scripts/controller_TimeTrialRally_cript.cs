@@ -139,9 +139,9 @@ public class controller_TimeTrialRally_cript : MonoBehaviour {
         EncryptedPlayerPrefs.SetInt("livelloAutoDaVisualizzare", livelloAutoDaVisualizzare);
 
         // ora e meteo di ogni prova
-        int[] oraDelGiorno = new int[49];
-        int[] minutoDelGiorno = new int[49];
-        int[] meteo = new int[49];
+        int[] oraDelGiorno = new int[100];
+        int[] minutoDelGiorno = new int[100];
+        int[] meteo = new int[100];
         for (int i = gareIndex[0]; i <= gareIndex[1]; i++)
         {
             oraDelGiorno[i] = Random.Range(5, 23);
