@@ -257,6 +257,8 @@ namespace Rally.Tests
             Assert.Contains("scene: timeTrial_italia1", g.Run("gameController_script.reloadCurrentScene"));
             g.Run("frames 1");
             Assert.Equal(0f, Timer(g));
+            // the rivals' beginner times of this stage (80 + 0..30 s), counted once however often it restarts
+            Assert.All(PlayerPrefsX.GetFloatArray("levelsTimersAvversari"), t => Assert.InRange(t, 80f, 110f));
 
             g.Run("gameController_script.openPannelloUscita");
             Assert.Contains("scene: main_menu", g.Run("gameController_script.retireReturnToMainMenu"));

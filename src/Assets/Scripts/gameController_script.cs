@@ -1768,6 +1768,12 @@ public class gameController_script : MonoBehaviour
 
     public void reloadCurrentScene()
     {
+        //si ricomincia la prova: tolgo i tempi degli avversari che lo Start di questa prova aveva sommato
+        float[] temp_levelsTimersAvversari = PlayerPrefsX.GetFloatArray("levelsTimersAvversari", 0, 9);
+        for (int i = 0; i < 9; i++)
+            temp_levelsTimersAvversari[i] = temp_levelsTimersAvversari[i] - levelsTimersAvversariStore[i];
+        PlayerPrefsX.SetFloatArray("levelsTimersAvversari", temp_levelsTimersAvversari);
+
         string currentSceneName = SceneManager.GetActiveScene().name;
         SceneManager.LoadScene(currentSceneName);
     }
