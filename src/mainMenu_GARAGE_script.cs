@@ -128,9 +128,9 @@ public class mainMenu_GARAGE_script : MonoBehaviour {
     public void garageInstantiateLastCar(int carId, Quaternion rotation)
     {
 
-        // DEFINISCO L?OGGETTO DA CREARE
+        // DEFINISCO L'OGGETTO DA CREARE
         MMC_script.carToInstantiate = MMC_script.carDictionary[carId];
-        //ISTANZIO L?OGGETTO
+        //ISTANZIO L'OGGETTO
         MMC_script.carInstantiated = Instantiate(MMC_script.carToInstantiate, new Vector3(0, 0, 0), rotation);
         //ASTRAGGO IL SETTAGGIO
         Debug.Log(MMC_script.carInstantiated);
@@ -175,9 +175,9 @@ public class mainMenu_GARAGE_script : MonoBehaviour {
     public void garageInstantiateNewCar(int carId)
     {
 
-        // DEFINISCO L?OGGETTO DA CREARE
+        // DEFINISCO L'OGGETTO DA CREARE
         MMC_script.carToInstantiate = MMC_script.carDictionary[carId];
-        //ISTANZIO L?OGGETTO
+        //ISTANZIO L'OGGETTO
         MMC_script.carInstantiated = Instantiate(MMC_script.carToInstantiate, new Vector3(0, 0, 0), Quaternion.identity);
         MMC_script.playerCar();
         Debug.Log(MMC_script.carInstantiated);
@@ -200,7 +200,7 @@ public class mainMenu_GARAGE_script : MonoBehaviour {
         maxPowerRPM.text = carAttributes.maxPowerRPM.ToString();
         maxTorque.text = carAttributes.maxTorqueNM.ToString();
         maxTorqueRPM.text = carAttributes.maxTorqueRPM.ToString();
-        drivenTrain.text = carAttributes.driventrain.ToString();
+        drivenTrain.text = carAttributes.driventrain;
         livelloAuto = carAttributes.livelloAuto;
         int lingua = EncryptedPlayerPrefs.GetInt("lingua");
         var levelData = carAttributes.livello.ToString();
@@ -219,13 +219,13 @@ public class mainMenu_GARAGE_script : MonoBehaviour {
                 if (levelData == "pro") { levelData = "Pro"; }
                 break;
             case 2:
-                if (levelData == "beginner") { levelData = "D\u00e9butant"; }
+                if (levelData == "beginner") { levelData = "Débutant"; }
                 if (levelData == "amateur") { levelData = "Amateur"; }
                 if (levelData == "expert") { levelData = "Expert"; }
                 if (levelData == "pro") { levelData = "Pro"; }
                 break;
             case 3:
-                if (levelData == "beginner") { levelData = "Anf\u00e4nger"; }
+                if (levelData == "beginner") { levelData = "Anfänger"; }
                 if (levelData == "amateur") { levelData = "Amateur"; }
                 if (levelData == "expert") { levelData = "Experte"; }
                 if (levelData == "pro") { levelData = "Pro"; }

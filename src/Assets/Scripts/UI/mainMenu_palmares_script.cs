@@ -93,7 +93,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa1Button" && coppaArray[0] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [0] .ToString();
+			placeText.text = places [0];
 			if (coppaArray [0] == 1)
 				placementText.text = "3°";
 			if (coppaArray [0] == 2)
@@ -126,7 +126,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa4Button" && coppaArray[3] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [3].ToString();
+			placeText.text = places [3];
 			if (coppaArray [3] == 1)
 				placementText.text = "3°";
 			if (coppaArray [3] == 2)
@@ -137,7 +137,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa5Button" && coppaArray[4] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [4].ToString();
+			placeText.text = places [4];
 			if (coppaArray [4] == 1)
 				placementText.text = "3°";
 			if (coppaArray [4] == 2)
@@ -148,7 +148,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa6Button" && coppaArray[5] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [5].ToString();
+			placeText.text = places [5];
 			if (coppaArray [5] == 1)
 				placementText.text = "3°";
 			if (coppaArray [5] == 2)
@@ -159,7 +159,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa7Button" && coppaArray[6] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [6].ToString();
+			placeText.text = places [6];
 			if (coppaArray [6] == 1)
 				placementText.text = "3°";
 			if (coppaArray [6] == 2)
@@ -170,7 +170,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa8Button" && coppaArray[7] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [7].ToString();
+			placeText.text = places [7];
 			if (coppaArray [7] == 1)
 				placementText.text = "3°";
 			if (coppaArray [7] == 2)
@@ -181,7 +181,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa9Button" && coppaArray[8] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [8].ToString();
+			placeText.text = places [8];
 			if (coppaArray [8] == 1)
 				placementText.text = "3°";
 			if (coppaArray [8] == 2)
@@ -192,7 +192,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa10Button" && coppaArray[9] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [9].ToString();
+			placeText.text = places [9];
 			if (coppaArray [9] == 1)
 				placementText.text = "3°";
 			if (coppaArray [9] == 2)
@@ -203,7 +203,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa11Button" && coppaArray[10] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [10].ToString();
+			placeText.text = places [10];
 			if (coppaArray [10] == 1)
 				placementText.text = "3°";
 			if (coppaArray [10] == 2)
@@ -214,7 +214,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa12Button" && coppaArray[11] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [11].ToString();
+			placeText.text = places [11];
 			if (coppaArray [11] == 1)
 				placementText.text = "3°";
 			if (coppaArray [11] == 2)
@@ -225,7 +225,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa13Button" && coppaArray[12] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [12].ToString();
+			placeText.text = places [12];
 			if (coppaArray [12] == 1)
 				placementText.text = "3°";
 			if (coppaArray [12] == 2)
@@ -236,7 +236,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa14Button" && coppaArray[13] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [13].ToString();
+			placeText.text = places [13];
 			if (coppaArray [13] == 1)
 				placementText.text = "3°";
 			if (coppaArray [13] == 2)
@@ -247,7 +247,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa15Button" && coppaArray[14] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [14].ToString();
+			placeText.text = places [14];
 			if (coppaArray [14] == 1)
 				placementText.text = "3°";
 			if (coppaArray [14] == 2)
@@ -258,7 +258,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa16Button" && coppaArray[15] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [15].ToString();
+			placeText.text = places [15];
 			if (coppaArray [15] == 1)
 				placementText.text = "3°";
 			if (coppaArray [15] == 2)
@@ -269,7 +269,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa17Button" && coppaArray[16] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [16].ToString();
+			placeText.text = places [16];
 			if (coppaArray [16] == 1)
 				placementText.text = "3°";
 			if (coppaArray [16] == 2)
@@ -280,7 +280,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa18Button" && coppaArray[17] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [17].ToString();
+			placeText.text = places [17];
 			if (coppaArray [17] == 1)
 				placementText.text = "3°";
 			if (coppaArray [17] == 2)
@@ -291,7 +291,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa19Button" && coppaArray[18] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [18].ToString();
+			placeText.text = places [18];
 			if (coppaArray [18] == 1)
 				placementText.text = "3°";
 			if (coppaArray [18] == 2)
@@ -302,7 +302,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa20Button" && coppaArray[19] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [19].ToString();
+			placeText.text = places [19];
 			if (coppaArray [19] == 1)
 				placementText.text = "3°";
 			if (coppaArray [19] == 2)
@@ -313,7 +313,7 @@ public class mainMenu_palmares_script : MonoBehaviour {
 		if (buttonName == "coppa21Button" && coppaArray[20] != 0)
 		{
 			pannellinoPamares.SetActive (true);
-			placeText.text = places [20].ToString();
+			placeText.text = places [20];
 			if (coppaArray [20] == 1)
 				placementText.text = "3°";
 			if (coppaArray [20] == 2)
