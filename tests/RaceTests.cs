@@ -247,6 +247,10 @@ namespace Rally.Tests
             Assert.Equal(new Vector3(0, 0, 500), car.transform.position);
             Assert.InRange(Timer(g) - before, 10f, 10.1f);
             Assert.Equal("PENALTY +10:000", g.Text("parzialeTotale").ToUpperInvariant());
+
+            EncryptedPlayerPrefs.SetInt("lingua", 3);
+            g.Run("gameController_script.traduzioneTesti", "gameController_script.openPannelloUscita");
+            Assert.Equal("Ja", g.Text("yes_text"));
         }
 
         [Fact]
@@ -323,13 +327,18 @@ namespace Rally.Tests
             Assert.True(rain.emission.enabled);
             Assert.Equal(600, rain.maxParticles);
             g.Run("frames 30");
+            Assert.True(g.Active("fondoNero_Sup"));
+            g.Run("frames 15");
             Assert.False(g.Active("fondoNero_Sup"));
             g.Run("gameControllerGrafica_script.closePannelloSuggerimenti");
             Assert.False(g.Active("pannelloSuggerimenti"));
 
             EncryptedPlayerPrefs.SetInt("shadows", 0);
+            EncryptedPlayerPrefs.SetInt("lingua", 3);
             g.Run("load grafica");
             Assert.Equal(0f, QualitySettings.shadowDistance);
+            Assert.Equal("Videoauflösung", g.Text("risoluzioneVideo"));
+            Assert.Equal("Schatten", g.Text("ombre"));
         }
 
         [Fact]

@@ -10,6 +10,7 @@ public class mainMenu_controller_script : MonoBehaviour
     public mainMenu_DRIVE_script MMD_script;
     public mainMenu_CARSETUP_script CS_script;
     public AudioSource clickSound;
+    public bool clickSospeso;               //true mentre il car setup riapplica i settaggi salvati
     public GameObject blurObj;
     public Transform[] posizioniCamera;     //una posizione della camera per ogni paginaVisualizzata
     public GameObject[] coppe;              //le 21 coppe di coppeArray
@@ -181,7 +182,7 @@ public class mainMenu_controller_script : MonoBehaviour
 
     public void playClick()
     {
-        clickSound.Play();
+        if (!clickSospeso) clickSound.Play();
     }
 
     public bool carMine(int carId)

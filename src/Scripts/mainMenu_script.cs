@@ -671,6 +671,16 @@ void Awake(){
 
    public void assegnaStelleScuolaGuida(){
         int[] levelsStars = PlayerPrefsX.GetIntArray("levelsStars", 0, 100);
+        // prima svuoto le stelle, poi riempio quelle guadagnate
+        partenzaStella1.sprite = stellaVuota;
+        partenzaStella2.sprite = stellaVuota;
+        partenzaStella3.sprite = stellaVuota;
+        segnaliStella1.sprite = stellaVuota;
+        segnaliStella2.sprite = stellaVuota;
+        segnaliStella3.sprite = stellaVuota;
+        primoRallyStella1.sprite = stellaVuota;
+        primoRallyStella2.sprite = stellaVuota;
+        primoRallyStella3.sprite = stellaVuota;
 
         if(levelsStars[1] >= 1){
             partenzaStella1.sprite = stellaPiena;
@@ -1843,10 +1853,10 @@ void Awake(){
 			buyText.text = "Kaufen";
 			selectText.text = "Wählen";
 			wantBuyText.text = "Kaufen Sie Auto?";
-			wantBuyYes.text = "Sie";
+			wantBuyYes.text = "Ja";
 			wantBuyNo.text = "Nein";
 			notEnoughMoneyText.text = "Du hast nicht genug coins. Willst du etwas kaufen?";
-			notEnoughMoneyTextYes.text = "Sie";
+			notEnoughMoneyTextYes.text = "Ja";
 			notEnoughMoneyTextNo.text = "Nein";
 
 			selezionaImportoText.text = "Wählen Sie Betrag";
@@ -1861,9 +1871,9 @@ void Awake(){
 			enterYourName.text = "Gib deinen Namen ein";
 			loadDataText.text = "Willst du Spieldaten aus der Cloud laden? Ihre aktuellen Spieldaten werden überschrieben.";
 			saveDataText.text = "Möchten Sie Spieldaten in der Cloud speichern? Alle zuvor gespeicherten Daten werden überschrieben.";
-			loadDataTextYES.text = "SIE";
+			loadDataTextYES.text = "JA";
 			loadDataTextNO.text = "NEIN";
-			saveDataTextYES.text = "SIE";
+			saveDataTextYES.text = "JA";
 			saveDataTextNO.text = "NEIN";
 			waitMomentText.text = "Warte eine Minute...";
 			if(loadData == 0){
@@ -2050,7 +2060,7 @@ void Awake(){
 			Race_text.text = "Rennen";
 			levelOfCarRequired_text.text = "Level des gewünschten Autos:";
 			ritirarsiRally_text.text = "Möchtest du dich von dieser Rallye zurückziehen?";
-			ritirarsiRallyYes_text.text = "SIE";
+			ritirarsiRallyYes_text.text = "JA";
 			ritirarsiRallyNo_text.text = "NEIN";
 
 			meteoTracciato[0] = "heiter";
@@ -2111,11 +2121,11 @@ void Awake(){
 			suspHeightLow_text.text = "Niedrig";
 			carSetupDone_text.text = "Erledigt";
 			exitNoSave_text.text = "Möchten Sie beenden, ohne die Fahrzeugeinrichtung zu speichern?";
-			exitNoSaveYes_text.text = "Sie";
+			exitNoSaveYes_text.text = "Ja";
 			exitNoSaveNo_text.text = "Nein";
 
 			suggerimentoGomme_text.text = "Diese Strecke besteht aus Feldweg.\nSie sollten einen Reifenwechsel in Betracht ziehen.\nMöchten Sie die Reifen wechseln?";
-			suggerimentoGommeSI_text.text = "Sie";
+			suggerimentoGommeSI_text.text = "Ja";
 			suggerimentoGommeNO_text.text = "Nein";
 
 
@@ -2133,7 +2143,7 @@ void Awake(){
 			infoSaveText.text = "Um Ihren Fortschritt zu speichern, gehen Sie zu Optionen --> Save Data";
 			restoreData.text = "Möchten Sie Ihre In-App-Käufe wiederherstellen?\nDadurch wird der Spielfortschritt vom Server geladen.";
 
-			restoreYes.text = "Sie";
+			restoreYes.text = "Ja";
 			restoreNo.text = "Nein";
 			break;
 		case 4:

@@ -82,7 +82,7 @@ public class gameControllerGrafica_script : MonoBehaviour
     IEnumerator fadeFondoNero_Sup()
     {
         fondoNero_Sup.CrossFadeAlpha(0, 0.8f, false);
-        yield return new WaitForSeconds(0.5f);
+        yield return new WaitForSeconds(0.8f);
         fondoNero_Sup.gameObject.SetActive(false);
     }
 
@@ -109,21 +109,21 @@ public class gameControllerGrafica_script : MonoBehaviour
                 break;
             //FRANCAIS
             case (2):
-                risoluzioneVideo.text = "Risoluzione video F";
-                ombre.text = "Ombre F";
-                spiegone.text = "Cerca di matenere un frame rate superiore ai 25 fps, modificando risoluzione video e attivando o meno le ombre. F";
+                risoluzioneVideo.text = "Résolutions vidéo";
+                ombre.text = "Ombre";
+                spiegone.text = "Essayez de maintenir une fréquence d'images supérieure à 25 fps, en modifiant la résolution vidéo et en activant ou non les ombres.";
                 break;
-            //TURKISH
+            //DEUTSCH
             case (3):
-                risoluzioneVideo.text = "Risoluzione video T";
-                ombre.text = "Ombre T";
-                spiegone.text = "Cerca di matenere un frame rate superiore ai 25 fps, modificando risoluzione video e attivando o meno le ombre. T";
+                risoluzioneVideo.text = "Videoauflösung";
+                ombre.text = "Schatten";
+                spiegone.text = "Versuchen Sie, eine Bildrate über 25 fps zu halten, indem Sie die Videoauflösung ändern und die Schatten ein- oder ausschalten.";
                 break;
             //SPANISH
             case (4):
-                risoluzioneVideo.text = "Risoluzione video S";
-                ombre.text = "Ombre S";
-                spiegone.text = "Cerca di matenere un frame rate superiore ai 25 fps, modificando risoluzione video e attivando o meno le ombre. S";
+                risoluzioneVideo.text = "Resolución de Vídeo";
+                ombre.text = "Sombras";
+                spiegone.text = "Intenta mantener una velocidad de fotogramas superior a 25 fps, cambiando la resolución de vídeo y activando o no las sombras.";
                 break;
         }
     }

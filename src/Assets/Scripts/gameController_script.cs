@@ -758,7 +758,7 @@ public class gameController_script : MonoBehaviour
     IEnumerator fadeFondoNero_Sup()
     {
         fondoNero_Sup.CrossFadeAlpha(0, 0.8f, false);
-        yield return new WaitForSeconds(0.5f);
+        yield return new WaitForSeconds(0.8f);
         fondoNero_Sup.gameObject.SetActive(false);
     }
 
@@ -2207,7 +2207,7 @@ public class gameController_script : MonoBehaviour
                 suggerimentoPrimoRally2text.text = "Versuchen Sie, mit den zuvor erlernten Techniken die Ziellinie in kürzester Zeit zu erreichen.";
 
                 uscitaText_text.text = "Willst du gehen?";
-                yes_text.text = "Sie";
+                yes_text.text = "Ja";
                 no_text.text = "Nein";
                 break;
             case 4: //spagnolo

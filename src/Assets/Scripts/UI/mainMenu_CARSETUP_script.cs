@@ -144,6 +144,8 @@ public class mainMenu_CARSETUP_script : MonoBehaviour
 
 
 
+        // i pulsanti riapplicano i settaggi salvati: nessun click senza pressione
+        MMC_script.clickSospeso = true;
         switch (gomme)
         {
             case 0:
@@ -203,6 +205,7 @@ public class mainMenu_CARSETUP_script : MonoBehaviour
 
 
         }
+        MMC_script.clickSospeso = false;
 
     }
 
